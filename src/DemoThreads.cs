@@ -55,7 +55,7 @@ namespace StartingThreads
 
           DemoThreads p = new DemoThreads(string.Format(m, ++count));
           ThreadStart ts1 = new ThreadStart(p.ThreadProc);
-          Thread t1 = new Thread(ts1); ;
+          Thread t1 = new Thread(ts1);
           t1.Start();
           // Join before t2 is built keeps t1 reading msg_ before newMessage overwrites it; without
           // it t1 could print "message #2" too.
